@@ -1,0 +1,9 @@
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdFailedToLoadEventArgs : System.EventArgs
+    {
+        public String Message { get; set; }
+    }
+}
