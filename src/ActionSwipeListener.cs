@@ -132,13 +132,13 @@ public class ActionSwipeListener : MonoBehaviour {
     }
 
     /// <summary>
-    /// Succeeds only while the enemy is breathing, the player is idle and the cooldown has run out.
+    /// Succeeds only while the enemy is idle, the player is idle and the cooldown has run out.
     /// On success it claims the attack state and starts a 2 second lock that Update counts down, so
     /// a second tap within 2 seconds is refused even if canAttack is true again.
     /// </summary>
     bool isAttackAllowed()
     {
-        if (AiScript.currentState == AiScript.enemyState.breathing && playerCombat.currentState == playerCombat.myPlayerState.idle && canAttack)
+        if (AiScript.currentState == AiScript.EnemyState.idle && playerCombat.currentState == playerCombat.myPlayerState.idle && canAttack)
         {
             if (AttackAvailable)
             {
@@ -164,12 +164,13 @@ public class ActionSwipeListener : MonoBehaviour {
             return;
         }
         playerCombat.currentState = playerCombat.myPlayerState.substitute;
+        StartCoroutine(switchPlayers());
 
         //TUTORIAL
         if (GameConstants.mode == GameConstants.GameMode.TUTORIAL)
         {
             // Reports to the tutorial before the button is hidden, so the tutorial sees the switch
-            // even though the swap itself runs elsewhere.
+            // even though the swap itself runs in switchPlayers.
             SendMessage("SwitchPerformed");
         }
 

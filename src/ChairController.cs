@@ -179,6 +179,7 @@ public class ChairController : MonoBehaviour
 		GameConstants.weaponEnabled = true;
 		pickupChair = tempCollided_GO.gameObject;
 		p_rbody = pickupChair.GetComponent<Rigidbody> ();
+		p_collider = pickupChair.GetComponent<BoxCollider> ();
 		p_rbody.isKinematic = true;
 		Invoke ("StopPickUp_Anim", 1f);
 		isChairIdle = false;

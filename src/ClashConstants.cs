@@ -74,7 +74,7 @@ public class ClashConstants : MonoBehaviour
 
 		// clashSaveWinningTeam already calls PlayerPrefs.Save, so the final Save only flushes the
 		// same keys again.
-		PlayerPrefs.SetInt ("clashSave", 1);
+		PlayerPrefs.SetInt ("clashTournamentSave", 1);
 		PlayerPrefs.SetInt ("clashMatchNumber", ClashConstants.matchNumber);
         clashSaveWinningTeam();
 		PlayerPrefs.Save ();

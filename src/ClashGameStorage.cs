@@ -199,7 +199,7 @@ public class ClashGameStorage : MonoBehaviour
     }
 
     //Only lets saved team lists bring back the game's own types and plain values
-    private sealed class ClashSaveBinder : SerializationBinder
+    internal sealed class ClashSaveBinder : SerializationBinder
     {
         private static readonly System.Reflection.Assembly gameAssembly = typeof(ClashGameStorage).Assembly;
 

@@ -111,7 +111,7 @@ GameConstants.wcLoadWinningTeam ();
     private void super16()
     {
         // Each stage reloads and then saves. The save writes matchNumber and the winner flag back
-        // as they were loaded and sets clashSave to 1.
+        // as they were loaded and sets clashTournamentSave to 1.
         ClashConstants.clashLoadtournamentStaticVariablesValue();
         
         if (ClashConstants.clashPlayingTeams == null) 

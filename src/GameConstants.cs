@@ -851,9 +851,7 @@ public class GameConstants
     public static void getSystemLanguage()
     {
         Debug.Log(Application.systemLanguage);
-        // The bound stops one short, so the last entry in lang is never matched against the system
-        // language.
-        for (int i = 0; i < lang.Length - 1; i++)
+        for (int i = 0; i < lang.Length; i++)
         {
             // Comparison is case-insensitive against the enum name of Application.systemLanguage,
             // so entries in lang must spell those names.

@@ -512,7 +512,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 
 	public void backButtonClicked ()
 	{
-				if (GameConstants.mode == GameConstants.GameMode.ARCADE) {
+				if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH) {
 						Instantiate (PrefabsContainer.instance.MainMenuPrefab);
 				}
 
@@ -520,7 +520,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 						ControllerScript.loadMapScene ();
 				}
 
-				// Map and arcade are handled by the separate ifs above; this chain covers the
+				// Map and quick match are handled by the separate ifs above; this chain covers the
 				// other modes.
 				if (GameConstants.mode == GameConstants.GameMode.CLASHMODE) {
 						Instantiate (PrefabsContainer.instance.clashModeMenu);

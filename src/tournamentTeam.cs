@@ -1,0 +1,7 @@
+/// <summary>
+/// A team in a tournament list; the lists are saved with BinaryFormatter, so it is serializable.
+/// </summary>
+[System.Serializable]
+public class tournamentTeam
+{
+}
