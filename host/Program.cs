@@ -22,6 +22,8 @@ public static class Host
         string line;
         while ((line = Console.ReadLine()) != null)
             Console.Write(Run(line));
+        // The engine writes the PlayerPrefs when the game quits.
+        PlayerPrefs.Save();
         return 0;
     }
 
@@ -87,10 +89,10 @@ public static class Host
         Console.WriteLine("no button for " + method);
     }
 
-    /// <summary>The fighter's collider enters or leaves the trigger of the object with that tag.</summary>
+    /// <summary>The fighter's collider enters or leaves the trigger of the object with that tag (or name).</summary>
     static void Touch(string tag, string message)
     {
-        GameObject target = GameObject.FindGameObjectWithTag(tag), fighter = GameObject.FindGameObjectWithTag("PlayerCollider");
+        GameObject target = GameObject.FindGameObjectWithTag(tag) ?? GameObject.Find(tag), fighter = GameObject.FindGameObjectWithTag("PlayerCollider");
         if (target == null || fighter == null) { Console.WriteLine("nothing tagged " + (target == null ? tag : "PlayerCollider")); return; }
         foreach (Component c in fighter.GetComponents<Component>()) Engine.Call(c, message, target.GetComponent<Collider>());
     }
@@ -99,21 +101,24 @@ public static class Host
     public static string Show()
     {
         StringBuilder s = new StringBuilder();
-        foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
-        {
-            int depth = 0;
-            for (Transform t = o.transform.parent; t != null; t = t.parent) depth++;
-            s.Append(new string(' ', 2 * depth)).Append(o.name);
-            foreach (Component c in o.GetComponents<Component>())
-            {
-                if (c is UILabel label) s.Append(" label=\"").Append(label.text).Append('"');
-                if (c is UISprite sprite) s.Append(" sprite=").Append(sprite.spriteName).Append(' ').Append(sprite.color);
-                if (c is UISlider slider) s.Append(" slider=").Append(slider.value.ToString("0.##"));
-                if (c is Animator a && a.Parameters.Any()) s.Append(" animator{").Append(string.Join(", ", a.Parameters.Select(p => p.Key + "=" + p.Value))).Append('}');
-            }
-            s.Append('\n');
-        }
+        foreach (GameObject o in Engine.Objects.Where(o => o.transform.parent == null && o.activeInHierarchy))
+            Show(o.transform, "", s);
         if (LevelManager.instance) s.Append("lives: player=" + GameConstants.playerLife + " enemy=" + GameConstants.enemyLife + "\n");
         return s.ToString();
+    }
+
+    static void Show(Transform t, string indent, StringBuilder s)
+    {
+        s.Append(indent).Append(t.name);
+        foreach (Component c in t.GetComponents<Component>())
+        {
+            if (c is UILabel label) s.Append(" label=\"").Append(label.text).Append('"');
+            if (c is UISprite sprite) s.Append(" sprite=").Append(sprite.spriteName).Append(' ').Append(sprite.color);
+            if (c is UISlider slider) s.Append(" slider=").Append(slider.value.ToString("0.##"));
+            if (c is Animator a && a.Parameters.Any()) s.Append(" animator{").Append(string.Join(", ", a.Parameters.Select(p => p.Key + "=" + p.Value))).Append('}');
+        }
+        s.Append('\n');
+        for (int i = 0; i < t.childCount; i++)
+            if (t.GetChild(i).gameObject.activeSelf) Show(t.GetChild(i), indent + "  ", s);
     }
 }

@@ -37,7 +37,7 @@ public class playerMovement : MonoBehaviour
         if (sprint)
         {
             transform.LookAt(enemy);
-            transform.position = Vector3.MoveTowards(transform.position, enemy, Mathf.Min(sprintSpeed * Time.deltaTime, distanceFromEnemy - arriveDistance));
+            transform.position = Vector3.MoveTowards(transform.position, enemy, Mathf.Clamp(distanceFromEnemy - arriveDistance, 0, sprintSpeed * Time.deltaTime));
             distanceFromEnemy = Vector3.Distance(transform.position, enemy);
             sprint = distanceFromEnemy > arriveDistance + 0.01f;
         }

@@ -360,6 +360,7 @@ public class FightTests : TestBase
         Assert.Equal(60, GameConstants.subPlayerLife);
         Assert.Same(LevelManager.instance.priPlayer, AiScript.instance.player);
         Assert.Same(LevelManager.instance.priPlayer.GetComponent<playerMovement>(), ActionSwipeListener.instance.pm);
+        Assert.Same(LevelManager.instance.priPlayer.transform, GameObject.Find("MovementFocus").GetComponent<MovementCameraFocus>().player);
         Assert.Equal("ChairGrip", ChairController._instance.chairGrip.name);
         Assert.Same(LevelManager.instance.priPlayer.transform, ChairController._instance.chairGrip.transform.parent.parent);
     }
