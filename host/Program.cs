@@ -15,7 +15,7 @@ public static class Host
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         if (args.Length == 0)
         {
-            Console.WriteLine("usage: host SCENE [ARGS]   scenes: clash, versus [map LEVEL], player [EDIT_MENU NUMBER], fight, tutorial, map");
+            Console.WriteLine("usage: host SCENE [ARGS]   scenes: clash, versus [map LEVEL], player [EDIT_MENU NUMBER | MAP], fight, tutorial, map");
             return 1;
         }
         Load(args[0], args.Skip(1).ToArray());

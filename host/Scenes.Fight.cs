@@ -65,7 +65,6 @@ public static partial class Scenes
         GameObject focus = Obj("MovementFocus", null, "MovementFocus");
         focus.AddComponent<MovementCameraFocus>();
         GameObject camera = Obj("Main Camera", null, "MainCamera");
-        camera.AddComponent<Camera>();
         SmoothFollow follow = camera.AddComponent<SmoothFollow>();
         follow.target = focus.transform;
         CameraScript cameraScript = camera.AddComponent<CameraScript>();

@@ -67,7 +67,6 @@ public static partial class Scenes
     /// <summary>The layout shared by the menu scenes; returns the PrefabsContainer (not awake yet).</summary>
     static PrefabsContainer MenuBase()
     {
-        Obj("Main Camera", null, "MainCamera").AddComponent<Camera>();
         GameObject header = Obj("Header", Obj("HeaderMenu", null, "Headermenu"), "Header");
         HeaderMenuListener headerListener = header.AddComponent<HeaderMenuListener>();
         headerListener.coinsLabel = MenuLabel("Coins", header);

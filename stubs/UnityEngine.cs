@@ -34,16 +34,12 @@ namespace UnityEngine
         {
             if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
             if (original is GameObject go) return Engine.Clone(go);
-            if (original is Component c) return Engine.Clone(c.gameObject).GetComponent(c.GetType());
             Object copy = original.Copy();
             copy.name = original.name + "(Clone)";
             return copy;
         }
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
-        public static void Destroy(Object obj, float t) { Engine.Later(t, null, () => Engine.Destroy(obj)); }
-        public static void DestroyImmediate(Object obj) { Engine.Destroy(obj); }
-        public static void DontDestroyOnLoad(Object obj) { }
     }
 
     public sealed class GameObject : Object
@@ -55,7 +51,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -71,7 +66,6 @@ namespace UnityEngine
         {
             get { return active && !destroyed && (transform.parent == null ? !asset : transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -104,7 +98,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name); }
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag); }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.Objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray(); }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
@@ -123,43 +116,25 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName, null); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set { if (isEnabled != value) { isEnabled = value; if (value && awoken) Engine.Call(this, "OnEnable", null); } }
-        }
+        public bool enabled = true;
         internal bool awoken, started;
     }
 
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { Engine.routines.Remove(routine); }
         public void StopAllCoroutines() { Engine.routines.RemoveAll(r => r.owner == this); }
         public void Invoke(string methodName, float time) { Engine.Later(time, this, () => Engine.Call(this, methodName, null), methodName); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Action repeat = null;
-            repeat = () => { Engine.Call(this, methodName, null); Engine.Later(repeatRate, this, repeat, methodName); };
-            Engine.Later(time, this, repeat, methodName);
-        }
-        public void CancelInvoke() { Engine.timers.RemoveAll(t => t.owner == this && t.method != null); }
         public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName); }
-        public bool IsInvoking(string methodName) { return Engine.timers.Any(t => t.owner == this && t.method == methodName); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }
@@ -168,7 +143,6 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
@@ -213,7 +187,6 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         public Transform Find(string n) { return children.FirstOrDefault(c => c.name == n); }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public Vector3 lossyScale
         {
@@ -238,8 +211,6 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
         public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
@@ -249,18 +220,12 @@ namespace UnityEngine
             Vector3 dir = worldPosition - position;
             if (dir.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(dir, worldUp);
         }
-        public void Translate(Vector3 translation) { position += rotation * translation; }
-        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
     }
 
     public struct Vector2
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero { get { return new Vector2(0, 0); } }
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public override string ToString() { return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ")"; }
     }
 
@@ -268,15 +233,11 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-        public static Vector3 down { get { return new Vector3(0, -1, 0); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-        public static Vector3 back { get { return new Vector3(0, 0, -1); } }
         public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-        public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
         public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
@@ -291,7 +252,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Vector3 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
@@ -353,7 +313,6 @@ namespace UnityEngine
             }
             set { this = Euler(value); }
         }
-        public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)
         {
             Vector3 f = forward.normalized;
@@ -380,15 +339,6 @@ namespace UnityEngine
             float s2 = (float)Math.Sqrt(1 + f.z - r.x - u.y) * 2;
             return new Quaternion((f.x + r.z) / s2, (f.y + u.z) / s2, s2 / 4, (r.y - u.x) / s2);
         }
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            if (a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            Quaternion q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
-            float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
-            return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
-        }
     }
 
     public static class Mathf
@@ -397,15 +347,9 @@ namespace UnityEngine
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
         public static float Abs(float f) { return Math.Abs(f); }
-        public static int Abs(int i) { return Math.Abs(i); }
         public static float Min(float a, float b) { return Math.Min(a, b); }
         public static float Max(float a, float b) { return Math.Max(a, b); }
-        public static int Min(int a, int b) { return Math.Min(a, b); }
-        public static int Max(int a, int b) { return Math.Max(a, b); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0, 1); }
@@ -417,26 +361,13 @@ namespace UnityEngine
             return d > 180 ? d - 360 : d;
         }
         public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-        }
-        public static bool Approximately(float a, float b) { return Math.Abs(a - b) < 1e-6f * Math.Max(1, Math.Max(Math.Abs(a), Math.Abs(b))); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f); }
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-    }
+            }
 
     public struct Color
     {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white { get { return new Color(1, 1, 1); } }
-        public static Color black { get { return new Color(0, 0, 0); } }
-        public static Color red { get { return new Color(1, 0, 0); } }
-        public static Color green { get { return new Color(0, 1, 0); } }
-        public static Color blue { get { return new Color(0, 0, 1); } }
-        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
-        public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
         public static Color clear { get { return new Color(0, 0, 0, 0); } }
         public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
         public static bool operator !=(Color x, Color y) { return !(x == y); }
@@ -451,7 +382,6 @@ namespace UnityEngine
         public static void InitState(int seed) { random = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
         public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-        public static float value { get { return (float)random.NextDouble(); } }
     }
 
     public static class Time
@@ -464,7 +394,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
@@ -500,7 +429,6 @@ namespace UnityEngine
                 return Enum.TryParse(english, out SystemLanguage language) ? language : SystemLanguage.Unknown;
             }
         }
-        public static void Quit() { }
     }
 
     public static class PlayerPrefs
@@ -534,9 +462,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Values[key] = "i" + value; }
         public static void SetFloat(string key, float value) { Values[key] = "f" + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture); }
         public static void SetString(string key, string value) { Values[key] = "s" + value; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
-        public static void DeleteAll() { Values.Clear(); }
         public static void Save() { System.IO.File.WriteAllText(File, JsonSerializer.Serialize(Values)); }
     }
 
@@ -546,7 +471,6 @@ namespace UnityEngine
         /// <summary>Host: makes an asset loadable under a path.</summary>
         public static void Register(string path, Object asset) { assets[path] = asset; }
         public static Object Load(string path) { return assets.TryGetValue(path, out Object o) ? o : null; }
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 
     public class ScriptableObject : Object { }
@@ -576,7 +500,6 @@ namespace UnityEngine
     {
         public Avatar avatar;
         public RuntimeAnimatorController runtimeAnimatorController;
-        public float speed = 1;
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         AnimatorStateInfo state;
 
@@ -589,10 +512,7 @@ namespace UnityEngine
         public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
         public void Rebind() { }
-        public void Play(string stateName) { state = new AnimatorStateInfo { stateName = stateName }; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return state; }
 
         /// <summary>Host: the animation system reports this state playing at that normalized time.</summary>
@@ -623,18 +543,14 @@ namespace UnityEngine
     public class BoxCollider : Collider
     {
         public Vector3 size = Vector3.one;
-        public Vector3 center;
     }
     public class CharacterController : Collider
     {
-        public bool isGrounded = true;
-        public void Move(Vector3 motion) { transform.position += motion; }
     }
     public class Collision
     {
         public Collider collider;
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public class Texture : Object { }
@@ -642,13 +558,8 @@ namespace UnityEngine
     public class Material : Object
     {
         public Texture mainTexture;
-        public Color color = Color.white;
     }
     public class AudioClip : Object { }
-    public class Camera : Behaviour
-    {
-        public static Camera main { get { return Engine.Objects.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.gameObject.activeInHierarchy && c.CompareTag("MainCamera")); } }
-    }
 
     public static class LayerMask
     {
@@ -658,26 +569,21 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0
+        Space, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
     }
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), pressed = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         /// <summary>Set by the host from the pointer.</summary>
         public static Vector3 mousePosition { get; set; }
         /// <summary>Host: holds or releases a key.</summary>
         public static void SetKey(KeyCode key, bool down)
         {
-            if (down && held.Add(key)) pressed.Add(key);
-            if (!down) held.Remove(key);
+            if (down) held.Add(key);
+            else held.Remove(key);
         }
-        internal static void EndFrame() { pressed.Clear(); }
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
     }
 
     /// <summary>
@@ -751,7 +657,6 @@ namespace UnityEngine
                 if (c.resumeAt <= Time.time && (c.waitFor == null || c.waitFor.done)) Step(c);
             }
             foreach (Behaviour b in Live<Behaviour>()) Call(b, "LateUpdate", null);
-            Input.EndFrame();
         }
 
         static List<T> Live<T>() where T : Behaviour
@@ -767,7 +672,6 @@ namespace UnityEngine
                 if (b.awoken || b.destroyed || !b.gameObject.activeInHierarchy) continue;
                 b.awoken = true;
                 Call(b, "Awake", null);
-                if (b.enabled) Call(b, "OnEnable", null);
             }
         }
 
