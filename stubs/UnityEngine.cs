@@ -33,10 +33,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");
-            if (original is GameObject go) return Engine.Clone(go);
-            Object copy = original.Copy();
-            copy.name = original.name + "(Clone)";
-            return copy;
+            return Engine.Clone((GameObject)original);
         }
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
@@ -80,7 +77,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
-            if (!Engine.Loading && activeInHierarchy) Engine.Awaken(this);
+            if (activeInHierarchy) Engine.Awaken(this);
             return c;
         }
 
@@ -133,7 +130,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
         public void StopAllCoroutines() { Engine.routines.RemoveAll(r => r.owner == this); }
-        public void Invoke(string methodName, float time) { Engine.Later(time, this, () => Engine.Call(this, methodName, null), methodName); }
+        public void Invoke(string methodName, float time) { Engine.timers.Add(new Engine.Timer { due = Time.time + time - 1e-4f, owner = this, method = methodName }); }
         public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName); }
     }
 
@@ -146,10 +143,8 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal float resumeAt;
-        internal Coroutine waitFor;
-        internal bool done;
     }
 
     public class Transform : Component
@@ -603,7 +598,6 @@ namespace UnityEngine
         {
             public float due;
             public MonoBehaviour owner;
-            public Action action;
             public string method;
         }
 
@@ -647,14 +641,13 @@ namespace UnityEngine
             foreach (Behaviour b in Live<Behaviour>()) Call(b, "Update", null);
             foreach (Timer t in timers.Where(t => t.due <= Time.time).OrderBy(t => t.due).ToList())
             {
-                if (!timers.Remove(t) || (t.owner is not null && t.owner.destroyed)) continue;
-                t.action();
+                if (timers.Remove(t) && !t.owner.destroyed) Call(t.owner, t.method, null);
             }
             foreach (Coroutine c in routines.ToList())
             {
                 if (!routines.Contains(c)) continue;
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) { routines.Remove(c); continue; }
-                if (c.resumeAt <= Time.time && (c.waitFor == null || c.waitFor.done)) Step(c);
+                if (c.resumeAt <= Time.time) Step(c);
             }
             foreach (Behaviour b in Live<Behaviour>()) Call(b, "LateUpdate", null);
         }
@@ -677,33 +670,17 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine c = new Coroutine { owner = owner };
-            c.stack.Push(routine);
+            Coroutine c = new Coroutine { owner = owner, routine = routine };
             routines.Add(c);
             Step(c);
             return c;
         }
 
+        /// <summary>Runs a coroutine to its next yield: a WaitForSeconds, or null for the next frame.</summary>
         static void Step(Coroutine c)
         {
-            c.waitFor = null;
-            while (c.stack.Count > 0)
-            {
-                IEnumerator top = c.stack.Peek();
-                if (!top.MoveNext()) { c.stack.Pop(); continue; }
-                object y = top.Current;
-                if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
-                c.resumeAt = y is WaitForSeconds w ? Time.time + w.seconds - 1e-4f : Time.time + 1e-4f;
-                c.waitFor = y as Coroutine;
-                return;
-            }
-            c.done = true;
-            routines.Remove(c);
-        }
-
-        internal static void Later(float seconds, MonoBehaviour owner, Action action, string method = null)
-        {
-            timers.Add(new Timer { due = Time.time + seconds - 1e-4f, owner = owner, action = action, method = method });
+            if (!c.routine.MoveNext()) { routines.Remove(c); return; }
+            c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds - 1e-4f : Time.time + 1e-4f;
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -790,7 +767,7 @@ namespace UnityEngine
                     }
                 if (c is Animator animator) animator.CopyParameters();
             }
-            if (!Loading && copy.activeInHierarchy) Awaken(copy);
+            if (copy.activeInHierarchy) Awaken(copy);
             return copy;
         }
 
