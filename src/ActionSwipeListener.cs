@@ -1233,6 +1233,7 @@ public class ActionSwipeListener : MonoBehaviour {
         else if (ClickManager.instance.DoubleClick())
         {
             attackDoublePunch();
+            CancelInvoke("leftEndClicked");
         }
         else if (ClickManager.instance.DoubleClick())
         {

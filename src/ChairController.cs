@@ -196,7 +196,10 @@ public class ChairController : MonoBehaviour
 			pickupChair.transform.localEulerAngles = Vector3.zero;
 		}else{
 			setHandsForChair();
-			AssignPosition ();
+			// Tries again only once both are there, so a missing grip or a released chair ends here.
+			if (pickupChair && chairGrip) {
+				AssignPosition ();
+			}
 		}
 
 		if (GameConstants.isWeaponTable) {
@@ -287,6 +290,9 @@ public class ChairController : MonoBehaviour
 
 	public void DropChair ()
 	{
+		pickupChair.transform.parent = null;
+		isChairIdle = true;
+		ChangeCameraFocus ();
 		p_rbody.useGravity = true;
 		p_collider.isTrigger = false;
 		p_rbody.isKinematic = false;

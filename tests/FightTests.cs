@@ -201,12 +201,16 @@ public class FightTests : TestBase
     {
         Open("fight");
         Press("Button_Jab_Cross", 10);
+        GameObject chair = GameObject.Find("Chair_1");
         PickUpAndSwing();
         Run("click AttackCombo");
         Assert.False(Fighter.GetBool("Weapon") || GameConstants.weaponEnabled);
+        Assert.Null(chair.transform.parent);
+        Assert.Equal(LevelManager.GameCameraState.OWN_FOCUS, LevelManager.cameraState);
         Assert.False(Shown("Chair_2"));
         Run("wait 2");
         Assert.True(Shown("Chair_2"));
+        Assert.Equal(0.4f, chair.transform.position.y, 3);
     }
 
     [Fact]
