@@ -106,6 +106,7 @@ public class ClashConstants : MonoBehaviour
 	public static void clashResetTournament(){
         clashPlayingTeams.Clear();
         clashQuarterFinalTeams.Clear();
+        clashKOTeams.Clear();
         clashSFTeams.Clear();
         clashFinalTeams.Clear();
 		ClashConstants.matchNumber = 0;

@@ -51,7 +51,7 @@ public class ClashGameStorage : MonoBehaviour
             // The binder limits which types the file may create. Any other type throws
             // SerializationException instead of being instantiated.
             bf.Binder = new ClashSaveBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/clashTeamInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/clashTeamInfo.dat", FileMode.Open);
 
             // This assigns a new list object rather than filling the old one, so references to the
             // previous list do not see the loaded teams.
@@ -88,7 +88,7 @@ public class ClashGameStorage : MonoBehaviour
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new ClashSaveBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/clashSuper16TeamInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/clashSuper16TeamInfo.dat", FileMode.Open);
 
             ClashConstants.clashQuarterFinalTeams = ((ArrayList)bf.Deserialize(file));
             for (int i = 0; i < ClashConstants.clashQuarterFinalTeams.Count; i++)
@@ -122,7 +122,7 @@ public class ClashGameStorage : MonoBehaviour
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new ClashSaveBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/clashSuper8TeamInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/clashSuper8TeamInfo.dat", FileMode.Open);
 
             ClashConstants.clashKOTeams = ((ArrayList)bf.Deserialize(file));
             for (int i = 0; i < ClashConstants.clashKOTeams.Count; i++)
@@ -155,7 +155,7 @@ public class ClashGameStorage : MonoBehaviour
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new ClashSaveBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/clashSFTeamInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/clashSFTeamInfo.dat", FileMode.Open);
 
             ClashConstants.clashSFTeams = ((ArrayList)bf.Deserialize(file));
             for (int i = 0; i < ClashConstants.clashSFTeams.Count; i++)
@@ -187,7 +187,7 @@ public class ClashGameStorage : MonoBehaviour
         {
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new ClashSaveBinder();
-            FileStream file = File.Open(Application.persistentDataPath + "/clashfinalTeamInfo.dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/clashfinalTeamInfo.dat", FileMode.Open);
 
             ClashConstants.clashFinalTeams = ((ArrayList)bf.Deserialize(file));
             for (int i = 0; i < ClashConstants.clashFinalTeams.Count; i++)

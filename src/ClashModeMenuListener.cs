@@ -195,9 +195,9 @@ GameConstants.wcLoadWinningTeam ();
             }
         }
 
-        // The next opponent is slot randomTop4Array1[2], which is 9.
-        ControllerScript.team2 = this.primaryPlayers[this.randomTop4Array1[2]];
-        ControllerScript.secTeam2 = this.secondaryPlayers[this.randomTop4Array1[2]];
+        // The next opponent is slot randomTop4Array1[1], which is 6.
+        ControllerScript.team2 = this.primaryPlayers[this.randomTop4Array1[1]];
+        ControllerScript.secTeam2 = this.secondaryPlayers[this.randomTop4Array1[1]];
 
         ClashConstants.clashSavetournamentStaticVariablesValue ();
     }
@@ -264,7 +264,8 @@ GameConstants.wcLoadWinningTeam ();
 		}
 		else 
 		{
-			// The handler unsubscribes itself once it runs.
+			// The handler unsubscribes itself once it runs; one left by a closed dialog is taken off first.
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent (AlertDialogConfirmButtonClicked);
 			AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent (AlertDialogConfirmButtonClicked);
 
 			AlertDialogManager.descriptionText = "you have been knockedout of tournament.Reset tournament and play again.";

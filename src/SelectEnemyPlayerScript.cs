@@ -175,9 +175,10 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 	{
 
 		// Each call creates a new parent box under this object. Browsing later destroys child 0,
-		// so the order in which boxes are added decides which one is removed.
+		// so the primary box is kept first, ahead of the substitute's.
 		parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab) as GameObject;
 		parentBox.transform.parent = gameObject.transform;
+		parentBox.transform.SetAsFirstSibling();
 		parentBox.transform.localScale = new Vector3(0.9f, 0.9f, 1);
 		parentBox.transform.localPosition = new Vector3(0.35f, 0.61f, -0.01f);
 		parentBox.transform.eulerAngles = new Vector3(0f, 0f, 0f);
@@ -554,8 +555,9 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 		else
 		{
 			GameConstants.neededCoins = playerPrice - GameConstants.getCoins();
-			// Each failed purchase subscribes once, and the handler unsubscribes itself on
-			// confirm, which keeps repeated attempts from stacking handlers.
+			// Each failed purchase subscribes once: a handler left by a closed dialog is taken off
+			// first, and the handler unsubscribes itself on confirm.
+			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked-= AlertDialogConfirmButtonClicked;
 			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked+= AlertDialogConfirmButtonClicked;
 			InsufficientAmountDialogListener.descriptionText="InSufficient Coins";
 			AlertDialogManager.enableCloseButton=true;

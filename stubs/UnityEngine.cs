@@ -180,6 +180,7 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
+        public void SetAsFirstSibling() { parentTransform?.children.Remove(this); parentTransform?.children.Insert(0, this); }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         public Transform Find(string n) { return children.FirstOrDefault(c => c.name == n); }
 

@@ -45,6 +45,11 @@ public class MenuTests : TestBase
 
         Host.Run("click backButtonClicked");
         Assert.Contains("ClashModeMenu(Clone)", Shown());
+
+        // The semi-final opponent is the bracket partner of the player's slot.
+        Host.Run("click WinMatch");
+        Host.Load("clash");
+        Assert.Equal(15, ControllerScript.team2);
     }
 
     [Fact]
@@ -103,6 +108,8 @@ public class MenuTests : TestBase
             Assert.Equal(2, list.Count);
             Assert.IsType<tournamentTeam>(list[1]);
         }
+        ClashConstants.clashResetTournament();
+        Assert.Empty(ClashConstants.clashKOTeams);
 
         WriteForeignSave("/clashTeamInfo.dat");
         Assert.Throws<SerializationException>(() => ClashGameStorage.clashLoad());
@@ -195,6 +202,8 @@ public class MenuTests : TestBase
         shown = Shown();
         Assert.Contains("RankLabel label=\"1\"", shown);
         Assert.Contains("Price label=\"70\"", shown);
+        Transform boxes = GameObject.Find("Opponents").transform;
+        Assert.Equal(new[] { 0.35f, -0.05f }, new[] { boxes.GetChild(0).localPosition.x, boxes.GetChild(1).localPosition.x });
     }
 
     [Fact]
@@ -357,7 +366,7 @@ public class MenuTests : TestBase
         Host.Run("click nextButtonClicked");
         Host.Run("click confirmButtonClicked");
         Assert.Equal(0, ClashConstants.totalMatchesPlayed());
-        Assert.Contains("MainMenu(Clone)", Shown());
+        Assert.Equal(2, Shown().Split("MainMenu(Clone)").Length);
     }
 
     [Fact]
