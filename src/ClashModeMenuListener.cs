@@ -108,6 +108,12 @@ GameConstants.wcLoadWinningTeam ();
     {
     }
 
+    void OnDestroy ()
+    {
+        // A menu left by Back while its alert handler is still subscribed takes it off here.
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= new AlertDialogManager.OnClickEvent (AlertDialogConfirmButtonClicked);
+    }
+
     private void super16()
     {
         // Each stage reloads and then saves. The save writes matchNumber and the winner flag back

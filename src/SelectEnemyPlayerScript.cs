@@ -556,7 +556,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 		{
 			GameConstants.neededCoins = playerPrice - GameConstants.getCoins();
 			// Each failed purchase subscribes once: a handler left by a closed dialog is taken off
-			// first, and the handler unsubscribes itself on confirm.
+			// first, and the handler unsubscribes itself on confirm or when this menu is destroyed.
 			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked-= AlertDialogConfirmButtonClicked;
 			InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked+= AlertDialogConfirmButtonClicked;
 			InsufficientAmountDialogListener.descriptionText="InSufficient Coins";
@@ -567,6 +567,11 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 	}
 
 	void AlertDialogConfirmButtonClicked()
+	{
+		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked-= AlertDialogConfirmButtonClicked;
+	}
+
+	void OnDestroy()
 	{
 		InsufficientAmountDialogListener.AlertDialogConfirmButtonClicked-= AlertDialogConfirmButtonClicked;
 	}

@@ -732,7 +732,11 @@ namespace UnityEngine
             if (obj is GameObject go)
             {
                 foreach (Transform child in go.transform.children.ToList()) Destroy(child.gameObject);
-                foreach (Component c in go.components) c.destroyed = true;
+                foreach (Component c in go.components)
+                {
+                    if (c is Behaviour b && b.awoken) Call(b, "OnDestroy", null);
+                    c.destroyed = true;
+                }
                 go.transform.parent?.children.Remove(go.transform);
                 objects.Remove(go);
             }

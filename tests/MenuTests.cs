@@ -363,10 +363,16 @@ public class MenuTests : TestBase
         Assert.Contains("ClashModeMenu(Clone)", shown);
         Assert.Equal(1, ClashConstants.totalMatchesPlayed());
 
+        // Back leaves the bracket; the main menu opens it again, and only the new one answers.
+        Host.Run("click backBtn");
+        Object.Instantiate(PrefabsContainer.instance.clashModeMenu);
+        Host.Run("wait 0.1");
+        Host.Run("click nextButtonClicked");
+        Host.Run("click closeButtonClicked");
         Host.Run("click nextButtonClicked");
         Host.Run("click confirmButtonClicked");
         Assert.Equal(0, ClashConstants.totalMatchesPlayed());
-        Assert.Equal(2, Shown().Split("MainMenu(Clone)").Length);
+        Assert.Equal(3, Shown().Split("MainMenu(Clone)").Length);
     }
 
     [Fact]
