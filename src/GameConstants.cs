@@ -321,16 +321,15 @@ public class GameConstants
         isPlayerIdle = isEnemyIdle = true;
         canPlayerAttack = canEnemyAttack = true;
         isEnemyDead = isPlayerDead = false;
-        bool flaseBool = false;
-        isWeaponTable = flaseBool;
-        canAttackWithWeapon = flaseBool;
-        attackingWithWeapon = flaseBool;
-        weaponEnabled = flaseBool;
-        enemyGoingBack = flaseBool;
-        enemyCanAttackWithWeapon = flaseBool;
-        enemyAttackingWithWeapon = flaseBool;
-        enemyIsWeaponTable = flaseBool;
-        enemyWeaponEnabled = flaseBool;
+        isWeaponTable = false;
+        canAttackWithWeapon = false;
+        attackingWithWeapon = false;
+        weaponEnabled = false;
+        enemyGoingBack = false;
+        enemyCanAttackWithWeapon = false;
+        enemyAttackingWithWeapon = false;
+        enemyIsWeaponTable = false;
+        enemyWeaponEnabled = false;
         enemyInSubstitute = isEnemyGoingOut = false;
         enemyTotalSubstitute = 1;
         isSubsituted = substitueInProgress = false;
@@ -338,10 +337,9 @@ public class GameConstants
         enemyCalledTheAttack = false;
         //Combo Variables
         ComboCheck = false;
-        bool flaseBool3 = false;
-        OtherPunchAttack = flaseBool3;
-        ComboButtonClicked = flaseBool3;
-        EnemyComboStatus = flaseBool3;
+        OtherPunchAttack = false;
+        ComboButtonClicked = false;
+        EnemyComboStatus = false;
     }
 
 
@@ -788,9 +786,7 @@ public class GameConstants
 
     public static bool IsPlayerUnlocked(int playerIndex)
     {
-        bool status = PlayerPrefs.GetInt("Player_" + playerIndex, 0) == 1 ? true : false;
-
-        return (status);
+        return PlayerPrefs.GetInt("Player_" + playerIndex, 0) == 1 ? true : false;
     }
 
     public static void UnlockAllPlayers()
@@ -855,7 +851,7 @@ public class GameConstants
         {
             // Comparison is case-insensitive against the enum name of Application.systemLanguage,
             // so entries in lang must spell those names.
-            if (Application.systemLanguage.ToString().ToLower() == lang[i].ToString().ToLower())
+            if (Application.systemLanguage.ToString().ToLower() == lang[i].ToLower())
             {
                 Localization.language = Application.systemLanguage.ToString().ToUpper();
                 Localization.LoadAndSelect(Localization.language);
