@@ -261,7 +261,7 @@ public class ActionSwipeListener : MonoBehaviour {
 
             SubstitutePlayerManager.instance.substitutionHandler();
 
-            LevelManager.instance.currentPlayer.transform.position = new Vector3(0.496f, 0.08f, 9.8f);
+            LevelManager.instance.currentPlayer.transform.position = lookTo;
 
 
             playerMovement.canMove = false;
@@ -809,9 +809,7 @@ public class ActionSwipeListener : MonoBehaviour {
     /// </summary>
     public void AttackComboOf(GameObject num)
     {
-        int combonum = int.Parse(num.name);
-
-        comboNumber = combonum;
+        comboNumber = int.Parse(num.name);
         AttackCombo();
     }
 
