@@ -74,7 +74,7 @@ GameConstants.wcLoadWinningTeam ();
 
         // With 4 matches done the tournament is over. Slot 0 (the player) becomes champion on a
         // win, otherwise slot 14.
-        if ( ClashConstants.matchNumber >= 4) 
+        if ( ClashConstants.matchNumber >= ClashConstants.totalMatches) 
         {
             if (ClashConstants.lastMatchWinbyMe) 
             {
@@ -251,7 +251,7 @@ GameConstants.wcLoadWinningTeam ();
         
         // Reset happens only after the tournament has finished. Leaving mid-way keeps the saved
         // progress.
-        if (ClashConstants.matchNumber >= 4) 
+        if (ClashConstants.matchNumber >= ClashConstants.totalMatches) 
         {
             ClashConstants.clashResetTournament();
         }
