@@ -6,7 +6,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The menus (issue 3): clash bracket, team lists, World Cup saves, opponent select, player panel.</summary>
+/// <summary>The menus: clash bracket, team lists, World Cup saves, opponent select, player panel.</summary>
 public class MenuTests : TestBase
 {
     static string Shown() { return Host.Show(); }
