@@ -176,7 +176,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 
 		// Each call creates a new parent box under this object. Browsing later destroys child 0,
 		// so the primary box is kept first, ahead of the substitute's.
-		parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab) as GameObject;
+		parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab);
 		parentBox.transform.parent = gameObject.transform;
 		parentBox.transform.SetAsFirstSibling();
 		parentBox.transform.localScale = new Vector3(0.9f, 0.9f, 1);
@@ -242,7 +242,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour
 		void InstantiateSubstituteEnemy() 
 		{
 				
-				parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab) as GameObject;
+				parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab);
 				parentBox.transform.parent = gameObject.transform;
 				parentBox.transform.localScale = new Vector3(0.9f, 0.9f, 1);
 				parentBox.transform.localPosition = new Vector3(-0.05f, 0.61f, -0.21f);
