@@ -67,7 +67,7 @@ public class ClashGameStorage : MonoBehaviour
 
 
     //Store list of clash Super 16 teams
-    public static void clashS16Save(ArrayList clashSuper8Teams)
+    public static void clashS16Save(ArrayList clashSuper16Teams)
     {
         BinaryFormatter bf = new BinaryFormatter();
         // The Super16 file backs clashQuarterFinalTeams; clashS16Load writes its contents there.
@@ -77,7 +77,7 @@ public class ClashGameStorage : MonoBehaviour
             tournamentTeam team = (tournamentTeam)ClashConstants.clashQuarterFinalTeams[i];
         }
 
-        bf.Serialize(file, clashSuper8Teams);
+        bf.Serialize(file, clashSuper16Teams);
         file.Close();
     }
 
